@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Org.Json;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// On each rival car; nothing calls into it.
+/// </summary>
+public class AIDriverMotor : MonoBehaviour {
+}
