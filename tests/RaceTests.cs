@@ -91,6 +91,7 @@ public class RaceTests : Play
 		int d = (int)PlayerPrefs.GetFloat("BestLapTime");
 		Assert.InRange(d, 6490, 6510);
 		Assert.Equal(d / 6000 + ":" + d % 6000 / 100 + ":" + d % 100, Label("lblheaderstyle1"));
+		Assert.Matches("^1:(4:9[0-9]|5:[0-9])$", Label("lblheaderstyle1"));
 	}
 
 	[Fact]
