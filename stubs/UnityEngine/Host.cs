@@ -33,7 +33,7 @@ namespace UnityEngine
 		internal static List<Object> destroyQueue = new List<Object>();
 		internal static List<Invoke> invokes = new List<Invoke>();
 		static List<Routine> routines = new List<Routine>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		internal static List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static int pendingScene = -1;
 		static int frame;
@@ -84,7 +84,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static object Call(Component c, string name, params object[] args)
 		{
-			string key = c.GetType().FullName + "." + name + "/" + args.Length;
+			(Type, string, int) key = (c.GetType(), name, args.Length);
 			MethodInfo m;
 			if (!methods.TryGetValue(key, out m)) {
 				m = null;
@@ -156,14 +156,12 @@ namespace UnityEngine
 				if (b.started && Alive(b))
 					Call(b, "Update");
 			foreach (Invoke i in invokes.ToArray())
-				if (invokes.Contains(i) && !i.owner.destroyed && Time.time >= i.next) {
+				if (invokes.Contains(i) && Time.time >= i.next) {
 					i.next += i.rate;
 					Call(i.owner, i.method);
 				}
 			foreach (Routine r in routines.ToArray())
-				if (r.owner.destroyed)
-					routines.Remove(r);
-				else if (r.www != null ? r.www.isDone : r.until >= 0 ? Time.time >= r.until : frame > r.frame)
+				if (r.www != null ? r.www.isDone : r.until >= 0 ? Time.time >= r.until : frame > r.frame)
 					Step(r);
 			if (GUI.click != null)
 				GuiPass(false);
@@ -171,7 +169,7 @@ namespace UnityEngine
 			foreach (Object o in destroyQueue.ToArray())
 				Remove(o);
 			destroyQueue.Clear();
-			behaviours.RemoveAll(b => b.destroyed);
+			Sweep();
 			Input.key = KeyCode.None;
 			Input.touches.Clear();
 			GUI.click = null;
@@ -211,6 +209,16 @@ namespace UnityEngine
 			objects.Remove(g);
 		}
 
+		/// <summary>
+		/// A destroyed object's scripts, invokes and coroutines stop with it.
+		/// </summary>
+		static void Sweep()
+		{
+			behaviours.RemoveAll(b => b.destroyed);
+			invokes.RemoveAll(i => i.owner.destroyed);
+			routines.RemoveAll(r => r.owner.destroyed);
+		}
+
 		static void LoadScene()
 		{
 			int index = pendingScene;
@@ -218,8 +226,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray())
 				if (!g.keep && ReferenceEquals(g.transform.parent, null))
 					Remove(g);
-			behaviours.RemoveAll(b => b.destroyed);
-			invokes.RemoveAll(i => i.owner.destroyed);
+			Sweep();
 			scene = scenes[index].Key;
 			scenes[index].Value();
 		}
