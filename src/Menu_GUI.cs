@@ -215,7 +215,8 @@ public class Menu_GUI:MonoBehaviour
 	void Update()
 	{
 		// backKeyPress is consumed, that is reset to false, by the sub-screens that react to Back:
-		// Custom, Lap, Setting, Level, Tutorial and ChangeTrack. MainMenu never clears it.
+		// Custom, Lap, Setting, Level, Tutorial and ChangeTrack. MainMenu clears it too, as there
+		// Back opens the exit prompt instead.
 		if(Input.GetKeyDown(KeyCode.Escape) || (Application.isEditor && Input.GetKeyDown(KeyCode.LeftArrow)))
 		{
 			backKeyPress = true;
@@ -395,6 +396,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	
     void MainMenu()
     {
+        backKeyPress = false;
         // The banner is requested once per scene load, because admobcreatebanner is reset in
         // Start.
         if (!admobcreatebanner)

@@ -156,6 +156,10 @@ public class MenuTests : Play
 		Host.Click(600, 480);
 		Host.Frame();
 		Assert.False(Drew("HomePage/popup_bg copy"));
+		Press("custbtn");
+		Host.Frame();
+		Assert.True(Drew("levelbtn"));
+		Host.Key(KeyCode.Escape);
 		Host.Key(KeyCode.Escape);
 		Host.Click(300, 480);
 		Assert.True(Host.quit);
