@@ -170,6 +170,7 @@ public class Menu_GUI:MonoBehaviour
 		trackfval = 0;
 		if(is_sound_on)
 		{
+		AudioListener.pause=false;
 		audio.Play();
 		}
 		else

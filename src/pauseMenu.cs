@@ -157,6 +157,7 @@ public class pauseMenu : MonoBehaviour
 		callonce = false;
 		winORlose = false;
 		check_rank = false;
+		AudioListener.pause = false;
 
 		total_laps = GetComponent<Lap_count>().Total_lap;
     }
@@ -253,7 +254,7 @@ public class pauseMenu : MonoBehaviour
    
 	void Update()
 	{
-		if(Input.GetKeyDown(KeyCode.Escape) || (Application.isEditor && Input.GetKeyDown(KeyCode.DownArrow) && !is_paused)){
+		if((Input.GetKeyDown(KeyCode.Escape) || (Application.isEditor && Input.GetKeyDown(KeyCode.DownArrow))) && !is_paused){
 			backKeyPress = true;
 			print("backkey");
         }

@@ -106,6 +106,7 @@ public class RaceTests : Play
 		Press("Sound_on");
 		Assert.Equal(1, PlayerPrefs.GetInt("soundON"));
 		Assert.True(AudioListener.pause);
+		Host.Key(KeyCode.Escape);
 		Press("resume");
 		Assert.Equal(1, Time.timeScale);
 		Host.Key(KeyCode.Escape);
@@ -133,6 +134,7 @@ public class RaceTests : Play
 		Assert.Contains("RaceEnd_Won_Easy", FlurryAndroid.events);
 		Host.Frame();
 		Assert.Equal("main_menu", Host.scene);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
@@ -156,6 +158,7 @@ public class RaceTests : Play
 		Host.Frame();
 		Assert.Equal("UltimateRace_india_track", Host.scene);
 		Assert.False(Get<Lap_count>("PlayerCar").Race_completed);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
