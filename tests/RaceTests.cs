@@ -159,6 +159,16 @@ public class RaceTests : Play
 		Assert.Equal("UltimateRace_india_track", Host.scene);
 		Assert.False(Get<Lap_count>("PlayerCar").Race_completed);
 		Assert.False(AudioListener.pause);
+		Press("SkipBtn");
+		Host.Wait(6);
+		for (int i = 0; i < 3; i++)
+			Lap("Rival2");
+		for (int i = 0; i < 3; i++)
+			Lap("PlayerCar");
+		Host.Wait(3.1f);
+		Press("menu");
+		Host.Frame();
+		Assert.True(Get<AudioSource>("MenuBGSound").enabled);
 	}
 
 	[Fact]

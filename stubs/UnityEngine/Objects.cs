@@ -153,7 +153,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Fills each public GUIStyle field left null, as the scene serializer does, then sends Awake.
+		/// Fills each public GUIStyle field left null, as the scene serializer does, then sends Awake,
+		/// and OnEnable to an enabled script of an active object.
 		/// </summary>
 		public Component AddComponent(Type type)
 		{
@@ -166,6 +167,8 @@ namespace UnityEngine
 			if (c is MonoBehaviour) {
 				Host.behaviours.Add((MonoBehaviour)c);
 				Host.Call(c, "Awake");
+				if (activeInHierarchy && ((MonoBehaviour)c).enabled)
+					Host.Call(c, "OnEnable");
 			}
 			return c;
 		}
