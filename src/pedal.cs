@@ -100,6 +100,8 @@ public class pedal : MonoBehaviour {
 	}
 	
 	void Update() {
+		if (tapTimeWindow > 0)
+			tapTimeWindow -= Time.deltaTime;
 		// Handle touch event
 		HandleTouchEvent();
 		
@@ -113,9 +115,9 @@ public class pedal : MonoBehaviour {
 				// release.
 				speed-=0.01f;
 			}
-			else
+			else if(speed>-0.01f)
 			{
-				// Also snaps a negative speed left over from reversing back to 0.
+				// Snaps the remainder of the last drop back to 0; a reverse speed is left alone.
 				speed=0;
 			}
 		}
@@ -144,15 +146,14 @@ public class pedal : MonoBehaviour {
 		{
 			if(speed<1)
 			{
-				// The limit is checked before adding, so a value such as 0.7 becomes 1.2 and
-				// overshoots 1; from 0 the steps are 0.5, then 1.
-				speed+=0.5f;
+				// From 0 the steps are 0.5, then 1; a value such as 0.7 stops at 1.
+				speed=Mathf.Min(speed+0.5f,1);
 			}
 		}
 		else if(speed>-1)
 		{
-			// Mirrors forward, so -0.7 becomes -1.2.
-			speed-=0.5f;
+			// Mirrors forward, so -0.7 stops at -1.
+			speed=Mathf.Max(speed-0.5f,-1);
 		}
 	}
 	

@@ -220,6 +220,8 @@ public class RaceTests : Play
 		Assert.Equal(0f, pedal.speed);
 		Host.Touch(TouchPhase.Stationary, 102, 115);
 		Assert.Equal(-0.5f, pedal.speed);
+		Host.Touch(TouchPhase.Stationary, 102, 115);
+		Assert.Equal(-1f, pedal.speed);
 	}
 
 	[Fact]

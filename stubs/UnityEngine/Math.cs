@@ -227,5 +227,15 @@ namespace UnityEngine
 		{
 			return Math.Abs(f);
 		}
+
+		public static float Min(float a, float b)
+		{
+			return Math.Min(a, b);
+		}
+
+		public static float Max(float a, float b)
+		{
+			return Math.Max(a, b);
+		}
 	}
 }
