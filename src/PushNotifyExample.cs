@@ -39,8 +39,8 @@ public class PushNotifyExample : MonoBehaviour
 
 		///// Call URl
 		
-		stringtoSent = "http://global.example/TwistedMachine3D/enterDetailsAndroid.php?app=1.0&dev=" + SystemInfo.deviceModel
-			+ "&os=" + os_version.Trim() + "&reg=YOUR_REGISTRATION_KEY"+ "&imi=" +deviceidentifier+"&manf="+devicename+"&sdk=8"+"&lan="+language+"&gid=61";
+		stringtoSent = "http://global.example/TwistedMachine3D/enterDetailsAndroid.php?app=1.0&dev=" + Uri.EscapeDataString(SystemInfo.deviceModel)
+			+ "&os=" + Uri.EscapeDataString(os_version.Trim()) + "&reg=YOUR_REGISTRATION_KEY"+ "&imi=" +deviceidentifier+"&manf="+Uri.EscapeDataString(devicename)+"&sdk=8"+"&lan="+language+"&gid=61";
 
 
 		// The request is sent once; tokenSent is never set and the response is not read.
@@ -106,7 +106,7 @@ public class PushNotifyExample : MonoBehaviour
 
 			case "Basque":
 
-					value1="ba";
+					value1="eu";
 					break;
 
 			case "Belarusian":

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Web;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +44,15 @@ public class OtherTests : Play
 		Assert.Contains("&os=" + SystemInfo.operatingSystem.Substring(10, 6).Trim() + "&", request);
 		Assert.Contains("&imi=" + File.ReadAllText("/etc/machine-id").Trim() + "&manf=" + model.Split(' ')[0] + "&", request);
 		Assert.Contains("&lan=en&gid=61 ", request);
+		SystemInfo.deviceModel = "Galaxy S6 Edge+";
+		lock (requests)
+			requests.Clear();
+		Application.LoadLevel("splash");
+		Host.Frame();
+		AwaitRequest();
+		NameValueCollection query = HttpUtility.ParseQueryString(new Uri(requests.Single().Split(' ')[1]).Query);
+		Assert.Equal("Galaxy S6 Edge+", query["dev"]);
+		Assert.Equal("Galaxy", query["manf"]);
 	}
 
 	[Fact]

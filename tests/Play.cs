@@ -72,6 +72,14 @@ public abstract class Play : IDisposable
 			requests.Clear();
 		Host.Begin(prefs, Scenes.BuildOrder);
 		Host.Frame();
+		AwaitRequest();
+	}
+
+	/// <summary>
+	/// Waits up to 5 s for a web request to come in.
+	/// </summary>
+	protected static void AwaitRequest()
+	{
 		for (int i = 0; i < 500 && requests.Count == 0; i++)
 			Thread.Sleep(10);
 	}

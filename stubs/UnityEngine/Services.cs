@@ -237,9 +237,7 @@ namespace UnityEngine
 			get { return RuntimeInformation.OSDescription; }
 		}
 
-		public static string deviceModel {
-			get { return Environment.MachineName; }
-		}
+		public static string deviceModel = Environment.MachineName;
 	}
 
 	public static class Debug
