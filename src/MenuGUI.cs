@@ -79,6 +79,7 @@ public class MenuGUI : MonoBehaviour {
 	public GUIStyle Leftarrow;
 	public GUIStyle Rightarrow;
 	public GUIStyle close_btn;
+	bool wet_track_selected;
 	
 	/// <summary>
 	/// Exactly one of these is set true when a track is launched. They are static so the choice
@@ -157,26 +158,28 @@ public class MenuGUI : MonoBehaviour {
 	private void Tracks(){
 		GUI.DrawTexture(new Rect(0, 140, 1024, 84), tracktitle);
 		GUI.DrawTexture(new Rect(40, 240, 878, 363), board);
-		GUI.DrawTexture(new Rect(310, 280, 339, 229), dry_bg);
-		GUI.DrawTexture(new Rect(425, 525, 121, 62), drytitle);
+		GUI.DrawTexture(new Rect(310, 280, 339, 229), wet_track_selected ? wet_bg : dry_bg);
+		GUI.DrawTexture(new Rect(425, 525, 121, 62), wet_track_selected ? wettitle : drytitle);
 		
 		//Tracks
 		if (GUI.Button(new Rect(720, 320, 108, 128),string.Empty, Leftarrow))
         {
-			GUI.DrawTexture(new Rect(310, 280, 339, 229), wet_bg);
-			GUI.DrawTexture(new Rect(425, 525, 121, 62), wettitle);
+			wet_track_selected = true;
         }
 		if (GUI.Button(new Rect(120, 320, 108, 128),string.Empty, Rightarrow))
         {
-			GUI.DrawTexture(new Rect(310, 280, 339, 229), dry_bg);
-			GUI.DrawTexture(new Rect(425, 525, 121, 62), drytitle);
+			wet_track_selected = false;
+        }
+		if (GUI.Button(new Rect(11, 653, 96, 116),string.Empty, backbtn))
+        {
+			currentGUIMethod = this.BGMainMenu;
         }
 	}
 	
 	private void MainMenu() {
 		if (is_testing) {
 			
-			if (GUI.Button (new Rect (sw*23.44f, sh*40.78f, sw*21.88f, sh*7.8f),string.Empty, Inditrack)) {
+			if (GUI.Button (ScaleRect.scaledRect (sw*23.44f, sh*40.78f, sw*21.88f, sh*7.8f),string.Empty, Inditrack)) {
                 Application.LoadLevel("UltimateRace_india_track");
             }
             if (GUI.Button(ScaleRect.scaledRect(sw * 43.44f, sh * 40.78f, sw * 21.88f, sh * 7.8f), string.Empty, aussietrack))
@@ -245,9 +248,12 @@ public class MenuGUI : MonoBehaviour {
 		// for the life of this object.
 		Header = (Texture2D)Resources.Load("F1 race_ui/tutorial/tutorial text");
 		TutorialBG = (Texture2D)Resources.Load("F1 race_ui/tutorial/tutorial_BG");
+		GUI.DrawTexture(new Rect(0, 0, 1024, 768), TutorialBG);
+		GUI.DrawTexture(new Rect(0, 140, 1024, 84), Header);
 
         if (GUI.Button(ScaleRect.scaledRect(sw * 6.25f, sh * 10.9375f, sw * 46.0417f, sh * 32.9688f), string.Empty, backbtn))
         {
+            currentGUIMethod = this.MainMenu;
         }
 	
 		if (GUI.Button(ScaleRect.scaledRect(sw * 48.9583f, sh * 6.25f, sw * 3.4375f, sh * 5f), string.Empty, close_btn))

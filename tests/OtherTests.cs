@@ -115,5 +115,11 @@ public class OtherTests : Play
 		Press("tracks");
 		Host.Frame();
 		Assert.True(Drew("tracktitle") && Drew("board") && Drew("Leftarrow") && Drew("Rightarrow"));
+		Press("Leftarrow");
+		Host.Frame();
+		Assert.True(Drew("wet_bg") && Drew("wettitle") && !Drew("dry_bg"));
+		Press("backbtn");
+		Host.Frame();
+		Assert.True(Drew("screentitle"));
 	}
 }
