@@ -681,6 +681,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
       
         if (GUI.Button(ScaleRect.scaledRect(11,653,96,116), string.Empty, backbtn) || backKeyPress)
         {
+			if(checkSound)
 			playAudio();
 			backKeyPress = false;
 			
@@ -811,6 +812,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 		// RaceNow re-derives the flags from the string.
 		if (GUI.Button(ScaleRect.scaledRect(320,400,403,84), string.Empty, easybtn))
         {
+			if(checkSound)
 			playAudio();
 			SpalshTimer.easy_level_selected = true;
 			SpalshTimer.medium_level_selected = false;
@@ -823,6 +825,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 		
 		if (GUI.Button(ScaleRect.scaledRect(320,500,403,84), string.Empty, mediumbtn))
         {
+			if(checkSound)
 			playAudio();
 			SpalshTimer.easy_level_selected = false;
 			SpalshTimer.medium_level_selected = true;
@@ -836,6 +839,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 		
 		if (GUI.Button(ScaleRect.scaledRect(320,600,403,84), string.Empty, hardbtn))
         {
+			if(checkSound)
 			playAudio();
 			SpalshTimer.easy_level_selected = false;
 			SpalshTimer.medium_level_selected = false;
@@ -849,6 +853,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	 
         if (GUI.Button(ScaleRect.scaledRect(11,653,96,116), string.Empty, backbtn) || backKeyPress)
         {
+			if(checkSound)
 			playAudio();
 			backKeyPress = false;
             this.currentGUIMethod = new GUIMethod(this.Custom);
@@ -871,6 +876,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	    
         if (GUI.Button(ScaleRect.scaledRect(11,653,96,116), string.Empty, backbtn) || backKeyPress)
         {
+			if(checkSound)
 			playAudio();
 			backKeyPress = false;
             this.currentGUIMethod = new GUIMethod(this.Setting);
@@ -1128,6 +1134,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	
 	  if (GUI.Button(ScaleRect.scaledRect(11,653,96,107), string.Empty, backbtn))
         {
+			if(checkSound)
 			playAudio();
             this.currentGUIMethod = new GUIMethod(this.Custom);
 
@@ -1141,6 +1148,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	   {
 		 if (GUI.Button(ScaleRect.scaledRect(726,379,108,128), string.Empty, track_left_button))
         {
+          	if(checkSound)
           	playAudio();
 			trackfval = trackfval+1;
         }
@@ -1150,6 +1158,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	   {
 		if (GUI.Button(ScaleRect.scaledRect(174,379,108,128), string.Empty, track_right_button))
         {
+         	if(checkSound)
          	playAudio();
 			trackfval = trackfval-1;
 		
@@ -1249,6 +1258,7 @@ currentGUIMethod = new GUIMethod(this.Splash);
 	
 	  if (GUI.Button(ScaleRect.scaledRect(11, 653, 96, 116), string.Empty, backbtn) || backKeyPress)
         {
+			if(checkSound)
 			playAudio();
 			backKeyPress = false;
             this.currentGUIMethod = new GUIMethod(this.Custom);
