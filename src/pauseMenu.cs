@@ -1075,8 +1075,8 @@ public class pauseMenu : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// After a very short delay, this hides the menu music object and disables its source when t is
-	/// true, and the reverse when false. If the object is absent, nothing happens.
+	/// After a very short delay, this disables the menu music source and then hides its object when
+	/// t is true, and the reverse when false. If the object is absent, nothing happens.
 	/// </summary>
 	IEnumerator PaueSound(bool t)
 	{
@@ -1084,8 +1084,8 @@ public class pauseMenu : MonoBehaviour
 		if(GameObject.Find("MenuBGSound")!= null)
     		{
 
-				GameObject.Find("MenuBGSound").SetActive(!t);
 				GameObject.Find("MenuBGSound").GetComponent<AudioSource >().enabled = !t;
+				GameObject.Find("MenuBGSound").SetActive(!t);
 			}
 	}
 }
