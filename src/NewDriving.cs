@@ -22,7 +22,7 @@ public class NewDriving : MonoBehaviour {
 	}
 
 	void Update () {
-		// pedal.speed runs from -1 to about 1 and scales the top speed along the car's heading.
+		// pedal.speed runs from -1 to 1 and scales the top speed along the car's heading.
 		rigidbody.velocity = transform.forward * (pedal.speed * topSpeed);
 		currentSpeed = rigidbody.velocity.magnitude;
 		if (!lapCount.Race_completed)
