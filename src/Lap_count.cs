@@ -25,7 +25,7 @@ public class Lap_count : MonoBehaviour {
     /// One flag per checkpoint; a later checkpoint only registers once the earlier flags are set,
     /// so driving through them out of order does not count.
     /// </summary>
-    int[] coounter;
+    int[] checkpoint_passed;
 
 	public float startTime;
     public float ellapsedTime;
@@ -140,7 +140,7 @@ public float best_lap;
         is_lap_3_true = false;
         is_lap_4_true = false;
         is_lap_5_true = false;
-        coounter = new int[5];
+        checkpoint_passed = new int[5];
         final_lap_counter = 0;
 
 
@@ -263,9 +263,9 @@ public float best_lap;
 
             go_once = 0;
             
-          // Runs after the increment, so the switch in TimerStart sees the number of the lap just
-          // begun; the first completed lap lands in case 2.
-          TimerStart();
+          // Runs after the increment, so the switch in RecordLapTime sees the number of the lap
+          // just begun; the first completed lap lands in case 2.
+          RecordLapTime();
           if (Avg_speed_count_for_once == 0)
           {
               // The cast applies to the quotient before multiplying, so the fraction is dropped:
@@ -291,12 +291,12 @@ public float best_lap;
 		if (gameObject.name == "PlayerCar")
 		{
             playercount = lap_count;
-            // Despite the name this is hundredths of a second: 83.456 s gives 8345, which is 1
-            // minute, 23 seconds and 45 hundredths.
-            int ellapsedTime_millis = (int) (ellapsedTime_to_show * 100);
-            minutes = ellapsedTime_millis / 6000;
-            seconds = (ellapsedTime_millis % 6000) / 100;       
-            hundredths = ellapsedTime_millis % 100;
+            // Hundredths of a second: 83.456 s gives 8345, which is 1 minute, 23 seconds and 45
+            // hundredths.
+            int ellapsedTime_hundredths = (int) (ellapsedTime_to_show * 100);
+            minutes = ellapsedTime_hundredths / 6000;
+            seconds = (ellapsedTime_hundredths % 6000) / 100;       
+            hundredths = ellapsedTime_hundredths % 100;
         }
 		
 
@@ -319,12 +319,12 @@ public float best_lap;
                 go_once = 1;
             }
 
-            coounter[0] = 1;
+            checkpoint_passed[0] = 1;
         
         }
 
         // Checkpoint 2 only counts after checkpoint 1.
-        if (other.gameObject == Lap_count_2 && coounter[0] == 1)
+        if (other.gameObject == Lap_count_2 && checkpoint_passed[0] == 1)
         {
 	
             is_lap_2_true = true;
@@ -339,10 +339,10 @@ public float best_lap;
                 go_once = 2;
             }
 
-            coounter[1] = 1;
+            checkpoint_passed[1] = 1;
         }
 
-        if (other.gameObject == Lap_count_3 && coounter[1] == 1)
+        if (other.gameObject == Lap_count_3 && checkpoint_passed[1] == 1)
         {
             
             is_lap_3_true = true;
@@ -353,11 +353,11 @@ public float best_lap;
                 go_once = 3;
             }
 
-            coounter[2] = 1;
+            checkpoint_passed[2] = 1;
         }
 
          // Checkpoints 4 and 5 check every earlier flag rather than only the one just before.
-         if (other.gameObject == Lap_count_4 && coounter[0] == 1 && coounter[1] == 1 && coounter[2] == 1)
+         if (other.gameObject == Lap_count_4 && checkpoint_passed[0] == 1 && checkpoint_passed[1] == 1 && checkpoint_passed[2] == 1)
          {
 		   
              is_lap_4_true = true;
@@ -367,12 +367,12 @@ public float best_lap;
                  average_count++;
                  go_once = 4;
              }
-             coounter[3] = 1;
+             checkpoint_passed[3] = 1;
 
          }
 		
-		// coounter[4] is never set here, only cleared in reset.
-		if (other.gameObject == Lap_count_5 && coounter[0] == 1 && coounter[1] == 1 && coounter[2] == 1 && coounter[3] == 1)
+		// checkpoint_passed[4] is never set here, only cleared in reset.
+		if (other.gameObject == Lap_count_5 && checkpoint_passed[0] == 1 && checkpoint_passed[1] == 1 && checkpoint_passed[2] == 1 && checkpoint_passed[3] == 1)
         {
 		   
             is_lap_5_true = true;
@@ -395,15 +395,15 @@ public float best_lap;
         is_lap_3_true = false;
 		is_lap_4_true = false;
         is_lap_5_true = false;
-        coounter[0] = 0;
-        coounter[1] = 0;
-        coounter[2] = 0;
-		coounter[3] = 0;
-        coounter[4] = 0;
+        checkpoint_passed[0] = 0;
+        checkpoint_passed[1] = 0;
+        checkpoint_passed[2] = 0;
+		checkpoint_passed[3] = 0;
+        checkpoint_passed[4] = 0;
 
 	}
 	
-	void TimerStart()
+	void RecordLapTime()
 	{
         // Time since race start, taken from startTime, which Update last reloaded from
         // PlayerPrefs.
