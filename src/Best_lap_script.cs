@@ -9,62 +9,60 @@ public class Best_lap_script : MonoBehaviour {
 	public GUIText best_lap_text;
 	public int minutes=0, seconds=0, hundredths=0;
 	public GUIStyle lblheaderstyle1;
-	int a = 1;
+	int handled_lap_count = 1;
 	private float laptime;
 
 	// Use this for initialization
 	void Start () {
-		a = 1;
+		handled_lap_count = 1;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// a records the last lap handled, so each lap is processed once even though lap_count
-		// stays the same for many frames. lap_count 2 means lap 1 is done.
-		if(playercar.GetComponent<Lap_count>().lap_count == 2 && a == 1)
+		// handled_lap_count is the lap_count already handled, so each lap is processed once even
+		// though lap_count stays the same for many frames. lap_count 2 means lap 1 is done.
+		if(playercar.GetComponent<Lap_count>().lap_count == 2 && handled_lap_count == 1)
 		{
-			a = 2;
+			handled_lap_count = 2;
 			print("player first lap complete"+playercar.GetComponent<Lap_count>().time_to_complete_lap_2);
 			Best_lap = playercar.GetComponent<Lap_count>().time_to_complete_lap_2;
-			best_time_lap1();
+			best_time_lap();
 		}
-		if(playercar.GetComponent<Lap_count>().lap_count == 3 && a == 2)
+		if(playercar.GetComponent<Lap_count>().lap_count == 3 && handled_lap_count == 2)
 		{
-			a = 3;
+			handled_lap_count = 3;
 			print("player Second lap complete"+playercar.GetComponent<Lap_count>().time_to_complete_lap_2);
 			Best_lap = playercar.GetComponent<Lap_count>().time_to_complete_lap_3;
-			best_time_lap1();
+			best_time_lap();
 		}
-		if(playercar.GetComponent<Lap_count>().lap_count == 4 && a == 3)
+		if(playercar.GetComponent<Lap_count>().lap_count == 4 && handled_lap_count == 3)
 		{
-			a = 4;
+			handled_lap_count = 4;
 			print("player Third lap complete"+playercar.GetComponent<Lap_count>().time_to_complete_lap_2);
 			Best_lap = playercar.GetComponent<Lap_count>().time_to_complete_lap_4;
-			best_time_lap1();
+			best_time_lap();
 		}
-		if(playercar.GetComponent<Lap_count>().lap_count == 5 && a == 4)
+		if(playercar.GetComponent<Lap_count>().lap_count == 5 && handled_lap_count == 4)
 		{
-			a = 5;
+			handled_lap_count = 5;
 			print("player fourth lap complete"+playercar.GetComponent<Lap_count>().time_to_complete_lap_2);
 			Best_lap = playercar.GetComponent<Lap_count>().time_to_complete_lap_5;
-			best_time_lap1();
+			best_time_lap();
 		}
-		if(playercar.GetComponent<Lap_count>().lap_count == 6 && a == 5)
+		if(playercar.GetComponent<Lap_count>().lap_count == 6 && handled_lap_count == 5)
 		{
-			a = 6;
+			handled_lap_count = 6;
 			print("player fourth lap complete"+playercar.GetComponent<Lap_count>().time_to_complete_lap_2);
 			Best_lap = playercar.GetComponent<Lap_count>().time_to_complete_lap_6;
-			best_time_lap1();
+			best_time_lap();
 		}
 	}
 	
 	public float Best_lap;
 	
-	void best_time_lap1()
+	void best_time_lap()
 	{
 		print("**** Best_lap == "+Best_lap);
-		
-		int temp = PlayerPrefs.GetInt("youLose");
 		
 		// Times are kept as integer hundredths of a second. For example, 83.456 s gives d = 8345,
 		// which splits into 1 min, 23 s and 45 hundredths.
@@ -105,9 +103,7 @@ public class Best_lap_script : MonoBehaviour {
 		// until the first lap ends.
 		if(isbestlaptime)
 		{
-			float temp_Best_lap = PlayerPrefs.GetFloat("BestLapTime");
-			
-		d1 =(int)temp_Best_lap;
+		d1 =(int)PlayerPrefs.GetFloat("BestLapTime");
 			minutes1 = d1/6000;
 			seconds1 = d1 % 6000 / 100;
 			hundredths1 = d1 % 100;
