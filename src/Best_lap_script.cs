@@ -97,7 +97,7 @@ public class Best_lap_script : MonoBehaviour {
 	{
 		// Scales a 1024x768 layout to the screen, so label rectangles are given in that reference
 		// space.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0), Quaternion.identity, new Vector3(Screen.width / 1024.0f, Screen.height/768.0f, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 1024.0f, Screen.height/768.0f, 1));
 		
 		// Reads back and splits the stored value once after each new lap; the label shows 0:0:0
 		// until the first lap ends.

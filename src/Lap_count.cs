@@ -210,7 +210,7 @@ public float best_lap;
     {
         // Everything in OnGUI is laid out for a 1024x768 screen and scaled to the real resolution,
         // so Rect values are in that reference space.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 1024f, Screen.height / 768f, 1f));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 1024f, Screen.height / 768f, 1f));
         // Counts up to 60 GUI calls once the final lap is reached, then stops.
         if (gameObject.name == "PlayerCar" && lap_count == Total_lap && final_lap_counter < 60)
             final_lap_counter++;

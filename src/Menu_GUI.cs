@@ -245,7 +245,7 @@ public class Menu_GUI:MonoBehaviour
         // the real screen. On a 2048x1536 screen, for example, the scale is (2, 2), so a rect at
         // (160, 277) lands at (320, 554). Every screen method below relies on this matrix being
         // set before it runs.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 1024f, Screen.height / 768f, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 1024f, Screen.height / 768f, 1));
         if (ismenusound && checkSound)
         {
             MenuBgSound.GetComponent<AudioSource>().enabled = true;

@@ -7,6 +7,6 @@ public class gui {
 
 	public static void setGUIScale()
 	{
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 1024f, Screen.height / 768f, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 1024f, Screen.height / 768f, 1));
 	}
 }
