@@ -77,7 +77,7 @@ public class Menu_GUI:MonoBehaviour
 	{
 		// The stored soundON value is inverted: 0 means on and 1 means off. A missing key reads as
 		// 0, so a fresh install starts with sound enabled.
-		checkSound = PlayerPrefs.GetInt("soundON") == 0 ? true : false;
+		checkSound = PlayerPrefs.GetInt("soundON") == 0;
 		// The splash runs only once per app session. splashflag is static, so reloading the menu
 		// scene after a race skips straight to the main menu.
 		if(!splashflag)
@@ -292,8 +292,8 @@ public class Menu_GUI:MonoBehaviour
 	private void ApplicationQuitPopup()
 	{
 		
-		lblbtnheadingstyle.fontSize = Mathf.RoundToInt(32);
-		lblexitpopupstyle.fontSize = Mathf.RoundToInt(32);
+		lblbtnheadingstyle.fontSize = 32;
+		lblexitpopupstyle.fontSize = 32;
 		
 		lblexitpopupstyle.font= (Font)Resources.Load("Font/Futura Medium BT");
 		

@@ -213,11 +213,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static int RoundToInt(float f)
-		{
-			return (int)Math.Round(f, MidpointRounding.ToEven);
-		}
-
 		public static int Abs(int value)
 		{
 			return Math.Abs(value);
