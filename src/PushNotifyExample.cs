@@ -13,7 +13,7 @@ public class PushNotifyExample : MonoBehaviour
 
 	private string language="";
 
-	private string devicename="";
+	private string manufacturer="";
 
 	private string stringtoSent;
 
@@ -22,9 +22,9 @@ public class PushNotifyExample : MonoBehaviour
 
 		///////////////////Get OS
 		
-		deviceidentifier = SystemInfo.deviceUniqueIdentifier.ToString ();
+		deviceidentifier = SystemInfo.deviceUniqueIdentifier;
 
-		os_version = SystemInfo.operatingSystem.ToString ();
+		os_version = SystemInfo.operatingSystem;
 		// Takes six characters from index 10 of the OS string; throws if the string is shorter
 		// than 16 characters.
 		os_version = os_version.Substring (10, 6);
@@ -33,14 +33,14 @@ public class PushNotifyExample : MonoBehaviour
 
 		language = returnlanguage ();
 
-		///////////////////Get Device Name
+		///////////////////Get Manufacturer
 
-		devicename = returnDeviceGeneration (SystemInfo.deviceModel);
+		manufacturer = returnManufacturer (SystemInfo.deviceModel);
 
 		///// Call URl
 		
 		stringtoSent = "http://global.example/TwistedMachine3D/enterDetailsAndroid.php?app=1.0&dev=" + Uri.EscapeDataString(SystemInfo.deviceModel)
-			+ "&os=" + Uri.EscapeDataString(os_version.Trim()) + "&reg=YOUR_REGISTRATION_KEY"+ "&imi=" +deviceidentifier+"&manf="+Uri.EscapeDataString(devicename)+"&sdk=8"+"&lan="+language+"&gid=61";
+			+ "&os=" + Uri.EscapeDataString(os_version.Trim()) + "&reg=YOUR_REGISTRATION_KEY"+ "&imi=" +deviceidentifier+"&manf="+Uri.EscapeDataString(manufacturer)+"&sdk=8"+"&lan="+language+"&gid=61";
 
 
 		// The request is sent once; tokenSent is never set and the response is not read.
@@ -52,29 +52,29 @@ public class PushNotifyExample : MonoBehaviour
 
 	}
 
-	private string returnDeviceGeneration(string model)
+	private string returnManufacturer(string model)
 	{
 		//Samsung Galaxy S6
-		string s = System.String.Empty;
+		string maker = System.String.Empty;
 		// Keeps only the text before the first space, so "Samsung Galaxy S6" gives "Samsung"; a
 		// model with no space is returned whole.
-		char[] ss = model.Trim().ToCharArray();
+		char[] chars = model.Trim().ToCharArray();
 		
 		
-		for (int i=0; i<ss.Length; i++)
+		for (int i=0; i<chars.Length; i++)
 		{
 
-			if(ss[i] == ' '){	
+			if(chars[i] == ' '){	
 
 				break;
 
 			}else
 			{
-				s+=ss[i];
+				maker+=chars[i];
 			}
 		}
 
-		return s;
+		return maker;
 
 	}
 
@@ -85,221 +85,217 @@ public class PushNotifyExample : MonoBehaviour
 	private string returnlanguage(){
 
 		  
-		string str;
+		string code="";
 
-		str = Application.systemLanguage.ToString ();
-
-		string value1="";
-
-		switch (str) 
+		switch (Application.systemLanguage.ToString ()) 
 		{
 			
 			case "Afrikaans":
 
-					value1="af";
+					code="af";
 					break;
 
 			case "Arabic":
 
-					value1="ar";
+					code="ar";
 					break;
 
 			case "Basque":
 
-					value1="eu";
+					code="eu";
 					break;
 
 			case "Belarusian":
 
-					value1="be";
+					code="be";
 					break;
 
 			case "Bulgarian":
 
-					value1="bg";
+					code="bg";
 					break;
 
 			case "Catalan":
 
-					value1="ca";
+					code="ca";
 					break;
 
 			case "Chinese":
 
-					value1="zh";
+					code="zh";
 					break;
 
 			case "Czech":
 
-					value1="cs";
+					code="cs";
 					break;
 
 			case "Danish":
 
-					value1="da";
+					code="da";
 					break;
 
 		    case "Dutch":
 
-					value1="nl";
+					code="nl";
 					break;
 
 			case "English":
 
-					value1="en";
+					code="en";
 					break;
 
 			case "Estonian":
 
-					value1="et";
+					code="et";
 					break;
 
 			case "Faroese":
 
-					value1="fo";
+					code="fo";
 					break;
 
 			case "Finnish":
 
-					value1="fi";
+					code="fi";
 					break;
 
 			case "French":
 
-					value1="fr";
+					code="fr";
 					break;
 
 			case "German":
 
-					value1="de";
+					code="de";
 					break;
 
 			case "Greek":
 
-					value1="el";
+					code="el";
 					break;
 
 			case "Hebrew":
 
-					value1="he";
+					code="he";
 					break;
 
 			case "Icelandic":
 
-					value1="is";
+					code="is";
 					break;
 
 			case "Indonesian":
 
-					value1="in";
+					code="in";
 					break;
 
 			case "Italian":
 
-					value1="it";
+					code="it";
 					break;
 
 			case "Japanese":
 
-					value1="ja";
+					code="ja";
 					break;
 
 			case "Korean":
 
-					value1="ko";
+					code="ko";
 					break;
 
 			case "Latvian":
 
-					value1="lv";
+					code="lv";
 					break;
 
 			case "Lithuanian":
 
-					value1="lt";
+					code="lt";
 					break;
 
 			case "Norwegian":
 
-					value1="no";
+					code="no";
 					break;
 
 			case "Polish":
 
-					value1="pl";
+					code="pl";
 					break;
 
 			case "Portuguese":
 
-					value1="pt";
+					code="pt";
 					break;
 
 			case "Romanian":
 
-					value1="ro";
+					code="ro";
 					break;
 
 			case "Russian":
 
-					value1="ru";
+					code="ru";
 					break;
 
 			case "SerboCroatian":
 
-					value1="sh";
+					code="sh";
 					break;
 
 			case "Slovak":
 
-					value1="sk";
+					code="sk";
 					break;
 
 			case "Slovenian":
 
-					value1="sl";
+					code="sl";
 					break;
 
 			case "Spanish":
 
-					value1="es";
+					code="es";
 					break;
 
 			case "Swedish":
 
-					value1="sv";
+					code="sv";
 					break;
 
 			case "Thai":
 
-					value1="th";
+					code="th";
 					break;
 
 			// Turkish is sent as "tk" and Indonesian as "in"; the server must expect these exact
 			// values.
 			case "Turkish":
 
-					value1="tk";
+					code="tk";
 					break;
 
 			case "Ukrainian":
 
-					value1="uk";
+					code="uk";
 					break;
 
 			case "Vietnamese":
 
-					value1="vi";
+					code="vi";
 					break;
 
 			// Unknown gets a three-letter code, unlike the others.
 			case "Unknown":
 
-					value1="unk";
+					code="unk";
 					break;
 
 			case "Hungarian":
 
-					value1="hu";
+					code="hu";
 					break;
 
 
@@ -309,7 +305,7 @@ public class PushNotifyExample : MonoBehaviour
 
 		}
 
-		return value1;
+		return code;
 	}
 
 
