@@ -588,9 +588,9 @@ public class pauseMenu : MonoBehaviour
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            xmlDoc.LoadXml(www.data.ToString().Trim());
+            xmlDoc.LoadXml(www.data.Trim());
 
-            ProcessBooks1(xmlDoc.SelectNodes("Activity/GraphCounter"), 1);
+            ProcessGraphCounters(xmlDoc.SelectNodes("Activity/GraphCounter"), 1);
         }
         else
         {
@@ -611,12 +611,12 @@ public class pauseMenu : MonoBehaviour
             // With no resolver, the parser does not fetch external DTDs or entities named in the
             // server reply.
             xmlDoc.XmlResolver = null;
-            xmlDoc.LoadXml(www.data.ToString().Trim());
+            xmlDoc.LoadXml(www.data.Trim());
 
-            ProcessBooks1(xmlDoc.SelectNodes("Activity/GraphCounter"),0);
+            ProcessGraphCounters(xmlDoc.SelectNodes("Activity/GraphCounter"),0);
 			
-			// The score URL needs playerid, so it must be built after ProcessBooks1 has filled it
-			// in mode 0.
+			// The score URL needs playerid, so it must be built after ProcessGraphCounters has
+			// filled it in mode 0.
 			url1 = "http://leaderboard.example/scorecomm.aspx?q=11&r="+player_car.GetComponent<Lap_count>().Score+"&s="+playerid;
 		
 			WWW www1 = new WWW(url1);
@@ -635,12 +635,12 @@ public class pauseMenu : MonoBehaviour
 	/// other mode, the DL child is read as the post result and the success flag is set. An empty
 	/// node list changes nothing.
 	/// </summary>
-	void ProcessBooks1(XmlNodeList nodes,int i)
+	void ProcessGraphCounters(XmlNodeList nodes,int mode)
 	{
 
         foreach (XmlNode node in nodes)
         {
-			 if(i == 0)
+			 if(mode == 0)
             {
 				playerid = node.InnerText;
             }
@@ -871,9 +871,9 @@ public class pauseMenu : MonoBehaviour
 	void help_menu()
 	{
 		
-		Texture2D haldBG = (Texture2D)Resources.Load("Sollemex_splash/sollemex splash screen_bg");
+		Texture2D helpBG = (Texture2D)Resources.Load("Sollemex_splash/sollemex splash screen_bg");
 		
-		GUI.DrawTexture(ScaleRect.scaledRect(0, 0, Screen.width, Screen.height), haldBG);
+		GUI.DrawTexture(ScaleRect.scaledRect(0, 0, Screen.width, Screen.height), helpBG);
 		
         GUI.Button(ScaleRect.scaledRect( sw*6.25f,sh*10.9375f,sw*46.4117f,sh*32.9688f ), "", help_tutorial_btn);
 		
@@ -903,11 +903,11 @@ public class pauseMenu : MonoBehaviour
 				dialogBG = (Texture2D)Resources.Load("F1 race_ui/win screen/continue bg");
 				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), dialogBG);
 				
-				GUI.Label(new Rect(170,230,(float)Screen.width,30),"Thanks " +SpalshTimer.username+" for participating ",font_post_Style);
-				GUI.Label(new Rect(170,280,(float)Screen.width,30),"in the Ultimate race game .",font_post_Style);
+				GUI.Label(new Rect(170,230,Screen.width,30),"Thanks " +SpalshTimer.username+" for participating ",font_post_Style);
+				GUI.Label(new Rect(170,280,Screen.width,30),"in the Ultimate race game .",font_post_Style);
 				
-				GUI.Label(new Rect(170,330,(float)Screen.width,30),""+ player_car.GetComponent<Lap_count>().Score+" will be added to the leaderboard .",font_post_Style);
-				GUI.Label(new Rect(170,380,(float)Screen.width,30),"Keep playing and improving your scores.",font_post_Style);
+				GUI.Label(new Rect(170,330,Screen.width,30),""+ player_car.GetComponent<Lap_count>().Score+" will be added to the leaderboard .",font_post_Style);
+				GUI.Label(new Rect(170,380,Screen.width,30),"Keep playing and improving your scores.",font_post_Style);
 				
 				if(GUI.Button(new Rect(600,450,186,57),"",continueBtnStyle))
 					{
