@@ -5,7 +5,7 @@ using PlayHaven;
 
 public class PlayhavenIntegration : MonoBehaviour {
 
-	private PlayHavenContentRequester contentRequesterGameObject;
+	private PlayHavenContentRequester contentRequester;
 
 	private static PlayhavenIntegration _instance = null;
 	/// <summary>
@@ -24,7 +24,7 @@ public class PlayhavenIntegration : MonoBehaviour {
 	void Start () {
 		// Must run before ShowFullscreenAds, or the requester is still null and SendMessage
 		// throws.
-		contentRequesterGameObject = FindObjectOfType(typeof(PlayHavenContentRequester)) as PlayHavenContentRequester;
+		contentRequester = FindObjectOfType(typeof(PlayHavenContentRequester)) as PlayHavenContentRequester;
 	}
 	
 	// This is the call we will use to send off our notification to the plugin - This is a business rule.
@@ -42,6 +42,6 @@ public class PlayhavenIntegration : MonoBehaviour {
 
 
 		// This is where we send a the content request:
-		contentRequesterGameObject.SendMessage ("RequestPlayHavenContent");
+		contentRequester.SendMessage ("RequestPlayHavenContent");
 	}
 }
